@@ -11,7 +11,7 @@ namespace TestiBiblici
     {
         private Dictionary<string, byte> libriAbbreviazioniRiconosciute;
 
-        internal LibriAbbreviazioniRiconosciuteHash()
+        public LibriAbbreviazioniRiconosciuteHash()
         {
             this.libriAbbreviazioniRiconosciute = new Dictionary<string, byte>();
         }
