@@ -415,11 +415,14 @@ namespace TestiBiblici
             }
             else
             {
-                // For notes the word positions are not copied, so numeroParola stays empty and
-                // does not match note.
                 foreach (string str in riferimento.Note)
                 {
                     this.note.Add((string)str);
+                }
+                // The word positions of the notes are copied list by list too.
+                foreach (List<ushort> parole in riferimento.numeroParola)
+                {
+                    this.numeroParola.Add(new List<ushort>(parole));
                 }
             }
         }
