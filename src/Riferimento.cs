@@ -474,14 +474,14 @@ namespace TestiBiblici
             {
                 if (this.versetti)
                 {
-                    // Only brani or note loses the entry here; numeroParola keeps it, so later
-                    // indexes in the two lists no longer line up.
                     this.brani.RemoveAt(numero);
                 }
                 else
                 {
                     this.note.RemoveAt(numero);
                 }
+                // numeroParola is kept parallel to brani or note, so it loses the same entry.
+                this.numeroParola.RemoveAt(numero);
             }
         }
 
