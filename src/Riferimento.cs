@@ -518,8 +518,14 @@ namespace TestiBiblici
         /// </summary>
         internal void OrdinaNote()
         {
-            // Default string sort with the current culture; numeroParola is not reordered with it.
-            this.note.Sort();
+            // Default string sort with the current culture; numeroParola is reordered with the notes.
+            string[] noteOrdinate = this.note.ToArray();
+            List<ushort>[] paroleOrdinate = this.numeroParola.ToArray();
+            Array.Sort(noteOrdinate, paroleOrdinate);
+            this.note.Clear();
+            this.note.AddRange(noteOrdinate);
+            this.numeroParola.Clear();
+            this.numeroParola.AddRange(paroleOrdinate);
         }
 
         #endregion
@@ -905,9 +911,9 @@ namespace TestiBiblici
                 }
                 return string.Compare(primo.note[0], secondo.note[0], StringComparison.Ordinal);
             }
-            catch 
+            catch (Exception eccezione)
             {
-                return 0;
+                throw new ArgumentException(eccezione.Message, eccezione);
             }
         }
         #endregion
