@@ -403,7 +403,7 @@ namespace TestiBiblici
                 {
                     // Only the first six bytes are copied; longer arrays are cut down to book,
                     // chapter, verse for start and end.
-                    this.brani.Add((byte[])new byte[] { riferimento.Brani[contatore][0], riferimento.Brani[contatore][1],
+                    this.brani.Add(new byte[] { riferimento.Brani[contatore][0], riferimento.Brani[contatore][1],
                         riferimento.Brani[contatore][2], riferimento.Brani[contatore][3], riferimento.Brani[contatore][4],
                         riferimento.Brani[contatore][5]});
                     this.numeroParola.Add(new List<ushort>());
@@ -417,7 +417,7 @@ namespace TestiBiblici
             {
                 foreach (string str in riferimento.Note)
                 {
-                    this.note.Add((string)str);
+                    this.note.Add(str);
                 }
                 // The word positions of the notes are copied list by list too.
                 foreach (List<ushort> parole in riferimento.numeroParola)
