@@ -454,14 +454,14 @@ namespace TestiBiblici
             // The 8-byte layout has a word number after each verse; bytes 3 and 7 are taken out so
             // brani keeps the usual six-byte start/end layout.
             this.brani.Add(new byte[] { brano[0], brano[1], brano[2], brano[4], brano[5], brano[6] });
-            List<ushort> parolePartitore = new List<ushort>(); 
+            List<ushort> paroleDelBrano = new List<ushort>(); 
             // Word positions are stored only when at least one is not zero, so 0 and 0 means the
             // whole verses, with an empty list.
             if (brano[3] != 0 || brano[7] != 0) {
-                parolePartitore.Add(brano[3]); 
-                parolePartitore.Add(brano[7]); 
+                paroleDelBrano.Add(brano[3]); 
+                paroleDelBrano.Add(brano[7]); 
             }
-            this.numeroParola.Add(parolePartitore);
+            this.numeroParola.Add(paroleDelBrano);
         }
 
         /// <summary>
@@ -852,25 +852,25 @@ namespace TestiBiblici
                         {
                             return 1;
                         }
-                        List<ushort> primoPartitorePerNumeroParola = primo.numeroParola[0];
-                        List<ushort> secondoPartitorePerNumeroParola = secondo.numeroParola[0];
-                        if (primoPartitorePerNumeroParola.Count == 0)
+                        List<ushort> paroleDelPrimo = primo.numeroParola[0];
+                        List<ushort> paroleDelSecondo = secondo.numeroParola[0];
+                        if (paroleDelPrimo.Count == 0)
                         {
-                            if (secondoPartitorePerNumeroParola.Count == 0)
+                            if (paroleDelSecondo.Count == 0)
                             {
                                 return 0;
                             }
                             return -1;
                         }
-                        if (secondoPartitorePerNumeroParola.Count == 0)
+                        if (paroleDelSecondo.Count == 0)
                         {
                             return 1;
                         }
-                        if (primoPartitorePerNumeroParola[0] < secondoPartitorePerNumeroParola[0])
+                        if (paroleDelPrimo[0] < paroleDelSecondo[0])
                         {
                             return -1;
                         }
-                        if (primoPartitorePerNumeroParola[0] > secondoPartitorePerNumeroParola[0])
+                        if (paroleDelPrimo[0] > paroleDelSecondo[0])
                         {
                             return 1;
                         }
@@ -885,25 +885,25 @@ namespace TestiBiblici
                 //Se sono delle note
                 if (primo.note[0] == secondo.note[0])
                 {
-                    List<ushort> primoPartitorePerNumeroParola = primo.numeroParola[0];
-                    List<ushort> secondoPartitorePerNumeroParola = secondo.numeroParola[0];
-                    if (primoPartitorePerNumeroParola.Count == 0)
+                    List<ushort> paroleDelPrimo = primo.numeroParola[0];
+                    List<ushort> paroleDelSecondo = secondo.numeroParola[0];
+                    if (paroleDelPrimo.Count == 0)
                     {
-                        if (secondoPartitorePerNumeroParola.Count == 0)
+                        if (paroleDelSecondo.Count == 0)
                         {
                             return 0;
                         }
                         return -1;
                     }
-                    if (secondoPartitorePerNumeroParola.Count == 0)
+                    if (paroleDelSecondo.Count == 0)
                     {
                         return 1;
                     }
-                    if (primoPartitorePerNumeroParola[0] < secondoPartitorePerNumeroParola[0])
+                    if (paroleDelPrimo[0] < paroleDelSecondo[0])
                     {
                         return -1;
                     }
-                    if (primoPartitorePerNumeroParola[0] > secondoPartitorePerNumeroParola[0])
+                    if (paroleDelPrimo[0] > paroleDelSecondo[0])
                     {
                         return 1;
                     }
